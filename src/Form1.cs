@@ -117,6 +117,33 @@ namespace Quick
         }
 
         /// <summary>
+        /// デバイス発見
+        /// </summary>
+        private void Watcher_DeviceAdded(DeviceWatcher sender, DeviceInformation deviceInfo)
+        {
+            //再接続用に保存
+            DeviceInfoSave = deviceInfo;
+            Thread.Sleep(BOOT_WAIT);
+            try
+            {
+                Invoke(new SetDispDelegate(() =>
+                {
+                    if (HealthThermometerService != null)
+                    {
+                        HealthThermometerService.Stop();
+                        HealthThermometerService.Dispose();
+                    }
+                    // HealthThermometer itself refuses a device not named DEVICE_NAME.
+                    HealthThermometerService = new HealthThermometer(this, deviceInfo);
+                    HealthThermometerService.Start();
+                }));
+            }
+            catch
+            {
+            }
+        }
+
+        /// <summary>
         /// BLEデバイスと接続する
         /// </summary>
         public void Job_Connect()
@@ -471,7 +498,7 @@ namespace Quick
 
                 while (Reader1.Read())
                 {
-                    dataGridView1.Rows.Add(new object[] {
+                    AddRow(new object[] {
                                                 Convert.ToString(Reader1["no"]),
                                                 Convert.ToString(Reader1["name"]),
                                                 Convert.ToString(Reader1["kenon"]),
@@ -549,6 +576,26 @@ namespace Quick
             Db_Save();
 
             Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Form1_FormClosed
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void Form1_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            if (HealthThermometerService != null)
+            {
+                HealthThermometerService.Stop();
+                HealthThermometerService.Dispose();
+                HealthThermometerService = null;
+            }
+            if (DeviceWatcher != null)
+            {
+                DeviceWatcher.Stop();
+            }
+            StopSound();
         }
 
         /// <summary>
@@ -713,6 +760,18 @@ namespace Quick
             {
                 SQL1.Close();
             }
+        }
+
+        /// <summary>
+        /// Adds a row whose values are set before RowsAdded is raised. Mono's Rows.Add(values)
+        /// raises RowsAdded first and sets the values after it.
+        /// </summary>
+        /// <param name="values"></param>
+        public void AddRow(object[] values)
+        {
+            DataGridViewRow row = (DataGridViewRow)dataGridView1.RowTemplate.Clone();
+            row.CreateCells(dataGridView1, values);
+            dataGridView1.Rows.Add(row);
         }
 
         /// <summary>
@@ -1071,7 +1130,7 @@ namespace Quick
                             S = S.Replace("\r", "");
                             S = S.TrimEnd('\n');           // 改行コード:LFが入っている場合でもこれで対応できるかな
                             string[] SS = S.Split(',');
-                            dataGridView1.Rows.Add(new object[] {
+                            AddRow(new object[] {
                                                                 SS[0],
                                                                 SS[1],
                                                                 SS[2],

@@ -434,7 +434,7 @@ namespace Quick
                 }
 
                 // The row number is static on Form1 and grows by one per logged reading.
-                _fm1.dataGridView1.Rows.Add(new object[]{
+                _fm1.AddRow(new object[]{
                                 Form1.iDataNo++,
                                 strNow,
                                 strTemperature,
@@ -489,6 +489,27 @@ namespace Quick
         private void Job_Disp_KnonNG()
         {
             _fm1.再接続RToolStripMenuItem1.BackColor = Color.LightPink;
+        }
+
+        /// <summary>
+        /// Releases what MainThreadAsync set up. The worker loop and Dispose may both call it, so
+        /// each field is taken only once.
+        /// </summary>
+        private void Main_Dispose()
+        {
+            GattCharacteristic characteristic = Interlocked.Exchange(ref gattCharacteristic, null);
+            if (characteristic != null)
+            {
+                characteristic.ValueChanged -= characteristicChanged_Temperature_Measurement;
+            }
+            BluetoothLEDevice device = Interlocked.Exchange(ref dev, null);
+            if (device != null)
+            {
+                device.ConnectionStatusChanged -= ConnectionStatusChangedHandler;
+                device.Dispose();
+            }
+            characteristics = null;
+            service = null;
         }
 
         public void Dispose()

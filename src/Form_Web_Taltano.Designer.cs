@@ -1,0 +1,29 @@
+namespace Quick
+{
+    partial class Form_Web_Taltano
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // Form_Web_Taltano
+            // 
+            this.Name = "Form_Web_Taltano";
+            this.Text = "非接触型体温計の購入";
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+    }
+}
