@@ -1369,6 +1369,11 @@ namespace Quick
             //PageCounter
             int k = 1;
 
+            // The positions below are in hundredths of an inch, 0.72 points each. Mono's libgdiplus
+            // places text on a printer page in points whatever the PageUnit, so both use points.
+            e.Graphics.PageUnit = GraphicsUnit.Point;
+            e.Graphics.ScaleTransform(0.72f, 0.72f);
+
             //件数
             e.Graphics.DrawString(label_kensuu.Text, new Font("MS Pゴシック", 8), Brushes.Black, 90, 5);
             //最終更新日

@@ -1,5 +1,6 @@
 using System;
 using System.Data.SQLite;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Quick
@@ -65,6 +66,13 @@ namespace Quick
             finally
             {
                 SQL1.Close();
+            }
+
+            // Form1_Activated reloads the 氏名 box; under Mono the main window is not activated
+            // again when this one closes.
+            foreach (Form1 form1 in Application.OpenForms.OfType<Form1>())
+            {
+                form1.Form1_Activated(this, EventArgs.Empty);
             }
         }
 

@@ -21,14 +21,16 @@ namespace Quick.Tests
         public Form1 Form;
         private readonly Thread ui;
 
-        public App(string readings = null, string dataHome = null, string name = null)
+        public App(string readings = null, string dataHome = null, string name = null, int interval = 300)
         {
             DataHome = dataHome ?? Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "quick-test-" + Guid.NewGuid())).FullName;
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", DataHome);
             Environment.SetEnvironmentVariable("BLE_STUB_READINGS", readings == null ? null : WriteFile("readings.txt", readings));
             Environment.SetEnvironmentVariable("BLE_STUB_NAME", name);
-            Environment.SetEnvironmentVariable("BLE_STUB_INTERVAL_MS", "300");
+            Environment.SetEnvironmentVariable("BLE_STUB_INTERVAL_MS", interval.ToString());
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            // A new process starts with no number; Form1_Shown takes it from the saved rows.
+            Form1.iDataNo = 0;
 
             var shown = new ManualResetEvent(false);
             ui = new Thread(() =>
@@ -41,6 +43,11 @@ namespace Quick.Tests
             ui.Start();
             Assert.True(shown.WaitOne(30000), "Form1 was not shown");
             Ui(() => { });
+        }
+
+        public bool Running
+        {
+            get { return ui.IsAlive; }
         }
 
         public string WriteFile(string fileName, string text)
@@ -66,11 +73,33 @@ namespace Quick.Tests
         }
 
         /// <summary>
-        /// Clicks a menu item by its text, without waiting: the click may open a modal dialog.
+        /// Runs an action on the UI thread from a timer tick, as a click arrives, without waiting:
+        /// it may open a modal dialog. (Under Mono, Application.Run no longer ends once a
+        /// BeginInvoke callback has called DoEvents, as the click handlers do.)
         /// </summary>
-        public void Menu(string text)
+        public WaitHandle Post(Action action)
         {
-            Form.BeginInvoke((Action)(() => Find(Form.MainMenuStrip.Items, text).PerformClick()));
+            var done = new ManualResetEvent(false);
+            Ui(() =>
+            {
+                var timer = new System.Windows.Forms.Timer { Interval = 1 };
+                timer.Tick += (s, e) =>
+                {
+                    timer.Dispose();
+                    action();
+                    done.Set();
+                };
+                timer.Start();
+            });
+            return done;
+        }
+
+        /// <summary>
+        /// Clicks a menu item by its text.
+        /// </summary>
+        public WaitHandle Menu(string text)
+        {
+            return Post(() => Find(Form.MainMenuStrip.Items, text).PerformClick());
         }
 
         private static ToolStripMenuItem Find(ToolStripItemCollection items, string text)
@@ -97,14 +126,51 @@ namespace Quick.Tests
         }
 
         /// <summary>
-        /// Waits for a message box with this title, returns its text and presses the button.
+        /// Clicks a button of Form1 by its text.
+        /// </summary>
+        public void Button(string text)
+        {
+            Post(() => Controls(Form).OfType<Button>().First(b => b.Text == text).PerformClick());
+        }
+
+        /// <summary>
+        /// Waits for a file dialog with this title, types the path as its file name and presses
+        /// Open or Save.
+        /// </summary>
+        public void FileDialog(string title, string path, string button)
+        {
+            Form dialog = Dialog(title);
+            Ui(() =>
+            {
+                Controls(dialog).First(c => c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                Controls(dialog).OfType<Button>().First(b => b.Text == button).PerformClick();
+            });
+        }
+
+        /// <summary>
+        /// Adds rows to the grid as a reading or the start does.
+        /// </summary>
+        public void Rows(params object[][] rows)
+        {
+            Ui(() => Array.ForEach(rows, Form.AddRow));
+        }
+
+        public string[][] Grid()
+        {
+            return Ui(() => Form.dataGridView1.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
+                                .Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)).ToArray()).ToArray());
+        }
+
+        /// <summary>
+        /// Waits for a message box with this title, presses the button and returns the message.
         /// </summary>
         public string Answer(string title, string button)
         {
             Form box = Dialog(title);
             return Ui(() =>
             {
-                string text = string.Join("\n", box.Controls.Cast<Control>().Select(c => c.Text));
+                // Mono's message box paints its text itself.
+                string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
                 Controls(box).OfType<Button>().First(b => b.Text == button).PerformClick();
                 return text;
             });
@@ -130,7 +196,7 @@ namespace Quick.Tests
         /// </summary>
         public void Close()
         {
-            Form.BeginInvoke((Action)Form.Close);
+            Post(Form.Close);
             Answer("確認", "Yes");
             Assert.True(ui.Join(20000), "Form1 did not close");
         }
@@ -139,7 +205,7 @@ namespace Quick.Tests
         {
             if (ui.IsAlive)
             {
-                Form.BeginInvoke((Action)(() => { typeof(Form1).GetField("iThroughFormClosingFlag", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(Form, 1); Form.Close(); }));
+                Post(() => { typeof(Form1).GetField("iThroughFormClosingFlag", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(Form, 1); Form.Close(); });
                 ui.Join(20000);
             }
         }

@@ -1,11 +1,18 @@
 using System.Drawing;
-using System.Windows.Forms;
+using System.Linq;
 using Xunit;
 
 namespace Quick.Tests
 {
     public class MeasuringTests
     {
+        private static readonly Color Orange = Color.FromArgb(255, 128, 64);
+
+        private static Color Menu(App app)
+        {
+            return app.Ui(() => app.Form.再接続RToolStripMenuItem1.BackColor);
+        }
+
         [Fact]
         public void ReadingsFromTheThermometerAreShownAndLogged()
         {
@@ -15,18 +22,78 @@ namespace Quick.Tests
                 Assert.Equal("37.0", app.Ui(() => app.Form.comboBox_shikii.Text));
                 Assert.True(app.Ui(() => app.Form.効果音の出力ToolStripMenuItem.Checked));
 
-                App.Eventually(() => app.Ui(() => app.Form.再接続RToolStripMenuItem1.BackColor) == Color.SkyBlue, "connected");
-                App.Eventually(() => app.Ui(() => app.Form.dataGridView1.Rows.Count) == 3, "two rows");
-                DataGridViewRowCollection rows = app.Form.dataGridView1.Rows;
-                Assert.Equal(new object[] { 1, "", "36.7", "" }, app.Ui(() => new[] { rows[0].Cells[0].Value, rows[0].Cells[1].Value, rows[0].Cells[2].Value, rows[0].Cells[4].Value }));
-                Assert.Equal(new object[] { 2, "37.8", "発熱:37.0℃以上 " }, app.Ui(() => new[] { rows[1].Cells[0].Value, rows[1].Cells[2].Value, rows[1].Cells[4].Value }));
-                Assert.Equal(Color.FromArgb(255, 128, 64), app.Ui(() => rows[1].DefaultCellStyle.BackColor));
+                App.Eventually(() => Menu(app) == Color.SkyBlue, "connected");
+                App.Eventually(() => app.Grid().Length == 2, "two rows");
+                string[][] rows = app.Grid();
+                Assert.Equal(new[] { "1", "", "36.7", "" }, new[] { rows[0][0], rows[0][1], rows[0][2], rows[0][4] });
+                Assert.Equal(new[] { "2", "37.8", "発熱:37.0℃以上 " }, new[] { rows[1][0], rows[1][2], rows[1][4] });
+                Assert.Equal(Orange, app.Ui(() => app.Form.dataGridView1.Rows[1].DefaultCellStyle.BackColor));
                 Assert.Equal("37.8 ℃", app.Ui(() => app.Form.label_keisoku.Text));
                 Assert.Equal("2件", app.Ui(() => app.Form.label_kensuu.Text));
-                Assert.Equal("最終更新日時: " + app.Ui(() => rows[1].Cells[3].Value), app.Ui(() => app.Form.label_saisiyu.Text));
-                App.Eventually(() => app.Ui(() => app.Form.再接続RToolStripMenuItem1.BackColor) == Color.LightPink, "disconnected");
+                Assert.Equal("最終更新日時: " + rows[1][3], app.Ui(() => app.Form.label_saisiyu.Text));
+                App.Eventually(() => Menu(app) == Color.LightPink, "disconnected after the last reading");
                 app.Close();
             }
+        }
+
+        [Fact]
+        public void ReconnectStartsAgainOnTheSameThermometer()
+        {
+            using (var app = new App("00 6F 01 00 FF\n00 7A 01 00 FF\n"))
+            {
+                App.Eventually(() => app.Grid().Length == 2 && Menu(app) == Color.LightPink, "first readings, then disconnected");
+                app.Menu("再接続(B)");
+                App.Eventually(() => Menu(app) == Color.SkyBlue, "connected again");
+                App.Eventually(() => app.Grid().Length == 4 && Menu(app) == Color.LightPink, "readings again");
+                Assert.Equal(new[] { "1", "2", "3", "4" }, app.Grid().Select(r => r[0]));
+                Assert.Equal(new[] { "36.7", "37.8", "36.7", "37.8" }, app.Grid().Select(r => r[2]));
+                app.Close();
+            }
+        }
+
+        [Fact]
+        public void AThermometerWithAnotherNameIsRefusedAndNotReconnected()
+        {
+            using (var app = new App("00 6F 01 00 FF\n", name: "OTHER"))
+            {
+                App.Eventually(() => app.Field<object>("HealthThermometerService") != null, "device seen and refused");
+                Assert.True(app.Menu("再接続(B)").WaitOne(5000));
+                System.Threading.Thread.Sleep(1000);
+                Assert.Equal(Color.LightPink, Menu(app));
+                Assert.Empty(app.Grid());
+                Assert.Null(app.Field<object>("sPlayer"));
+            }
+        }
+
+        [Fact]
+        public void ReconnectDoesNothingWhenNoThermometerWasSeen()
+        {
+            using (var app = new App())
+            {
+                Assert.True(app.Menu("再接続(B)").WaitOne(5000));
+                Assert.Equal(Color.LightPink, Menu(app));
+                Assert.Null(app.Field<object>("HealthThermometerService"));
+            }
+        }
+
+        [Fact]
+        public void AnIndicationShorterThanFourBytesShowsTheErrorAndCloses()
+        {
+            using (var app = new App("00 6F\n"))
+            {
+                Assert.Contains("キャラクタリスティックの取得値が4未満です。", app.Answer("エラーメッセージ", "OK"));
+                App.Eventually(() => !app.Running, "closed");
+            }
+        }
+
+        [Fact]
+        public void DecodesIeee11073Float()
+        {
+            Assert.Equal(36.7f, Common.ConvertToFloat(new byte[] { 0x6F, 0x01, 0x00, 0xFF }, Common.ConvType.IEEE_11073_32bit_float));
+            Assert.Equal(36.75f, Common.ConvertToFloat(new byte[] { 0x5B, 0x0E, 0x00, 0xFE }, Common.ConvType.IEEE_11073_32bit_float));
+            Assert.Equal(-4.5f, Common.ConvertToFloat(new byte[] { 0xD3, 0xFF, 0xFF, 0xFF }, Common.ConvType.IEEE_11073_32bit_float));
+            Assert.Equal(1200f, Common.ConvertToFloat(new byte[] { 0x0C, 0x00, 0x00, 0x02 }, Common.ConvType.IEEE_11073_32bit_float));
+            Assert.Equal(new System.Guid("00001809-0000-1000-8000-00805F9B34FB"), Common.CreateFullUUID("1809"));
         }
     }
 }
