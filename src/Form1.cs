@@ -814,7 +814,8 @@ namespace Quick
         {
             DataGridView dgv = (DataGridView)sender;
             //新しい行のセルが変更されている場合はスキップする
-            if (e.RowIndex == dgv.NewRowIndex || !dgv.IsCurrentCellDirty)
+            // An edit is told by the edit mode: Mono never sets IsCurrentCellDirty.
+            if (e.RowIndex == dgv.NewRowIndex || !dgv.IsCurrentCellInEditMode)
             {
                 return;
             }

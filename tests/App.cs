@@ -130,7 +130,7 @@ namespace Quick.Tests
         /// </summary>
         public void Button(string text)
         {
-            Post(() => Controls(Form).OfType<Button>().First(b => b.Text == text).PerformClick());
+            Post(() => Controls(Form).OfType<Button>().First(b => b.Text.Replace("&", "") == text).PerformClick());
         }
 
         /// <summary>
