@@ -78,7 +78,9 @@ namespace Quick
                             // it; 1 disposes and repeats the whole setup.
                             while (blRunning)
                             {
-                                Application.DoEvents();
+                                // Off the UI thread, Application.DoEvents took the UI thread's X
+                                // events under Mono and hung it; this only yields.
+                                Thread.Sleep(1);
 
                                 if (iRet == -1)
                                 {

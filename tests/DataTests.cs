@@ -129,8 +129,10 @@ namespace Quick.Tests
         [Fact]
         public void ExportWritesTheRowsAsShiftJisCsv()
         {
-            using (var app = new App())
+            // With a thermometer connected, as the file dialog must not hang beside it.
+            using (var app = new App("00 6F 01 00 FF\n", interval: 60000))
             {
+                App.Eventually(() => app.Ui(() => app.Form.再接続RToolStripMenuItem1.BackColor) == Color.SkyBlue, "connected");
                 string path = Path.Combine(app.DataHome, "export.csv");
                 app.Rows(Row1, Row2);
                 app.Menu("検温データのエクスポート(O)");
