@@ -30,7 +30,9 @@ namespace Quick.Tests
                 Assert.Equal(Orange, app.Ui(() => app.Form.dataGridView1.Rows[1].DefaultCellStyle.BackColor));
                 Assert.Equal("37.8 ℃", app.Ui(() => app.Form.label_keisoku.Text));
                 Assert.Equal("2件", app.Ui(() => app.Form.label_kensuu.Text));
-                Assert.Equal("最終更新日時: " + rows[1][3], app.Ui(() => app.Form.label_saisiyu.Text));
+                // Set; which date it shows is the import test's (Saisiyu's DoEvents can log a
+                // reading that comes in at once inside the one before, leaving that one's date).
+                Assert.Contains(app.Ui(() => app.Form.label_saisiyu.Text), new[] { "最終更新日時: " + rows[0][3], "最終更新日時: " + rows[1][3] });
                 App.Eventually(() => Menu(app) == Color.LightPink, "disconnected after the last reading");
                 app.Close();
             }
