@@ -17,6 +17,7 @@ namespace Quick.Tests
     /// </summary>
     public sealed class App : IDisposable
     {
+        public static readonly System.Drawing.Color Orange = System.Drawing.Color.FromArgb(255, 128, 64);
         public readonly string DataHome;
         public Form1 Form;
         private readonly Thread ui;
@@ -65,6 +66,14 @@ namespace Quick.Tests
         public void Ui(Action a)
         {
             Form.Invoke(a);
+        }
+
+        /// <summary>
+        /// The 再接続 menu's colour: sky blue connected, pink not.
+        /// </summary>
+        public System.Drawing.Color Reconnect
+        {
+            get { return Ui(() => Form.再接続RToolStripMenuItem1.BackColor); }
         }
 
         public T Field<T>(string name)

@@ -75,13 +75,13 @@ namespace Quick.Tests
                 app.Ui(() => app.Form.dataGridView1.CancelEdit());
                 Assert.True(Type(app, 4, "再検温").WaitOne(5000));
                 Assert.True(Type(app, 1, "山田太郎").WaitOne(5000));
-                Assert.Equal(Color.FromArgb(255, 128, 64), app.Ui(() => app.Form.dataGridView1.Rows[0].DefaultCellStyle.BackColor));
+                Assert.Equal(App.Orange, app.Ui(() => app.Form.dataGridView1.Rows[0].DefaultCellStyle.BackColor));
                 app.Close();
             }
             using (var app = new App(dataHome: dataHome))
             {
                 Assert.Equal(new[] { "1", "山田太郎", "36.7", "2026/12/01 09:00:00", "再検温" }, app.Grid().Single());
-                Assert.Equal(Color.FromArgb(255, 128, 64), app.Ui(() => app.Form.dataGridView1.Rows[0].DefaultCellStyle.BackColor));
+                Assert.Equal(App.Orange, app.Ui(() => app.Form.dataGridView1.Rows[0].DefaultCellStyle.BackColor));
             }
         }
 
@@ -132,7 +132,7 @@ namespace Quick.Tests
             // With a thermometer connected, as the file dialog must not hang beside it.
             using (var app = new App("00 6F 01 00 FF\n", interval: 60000))
             {
-                App.Eventually(() => app.Ui(() => app.Form.再接続RToolStripMenuItem1.BackColor) == Color.SkyBlue, "connected");
+                App.Eventually(() => app.Reconnect == Color.SkyBlue, "connected");
                 string path = Path.Combine(app.DataHome, "export.csv");
                 app.Rows(Row1, Row2);
                 app.Menu("検温データのエクスポート(O)");

@@ -6,13 +6,6 @@ namespace Quick.Tests
 {
     public class MeasuringTests
     {
-        private static readonly Color Orange = Color.FromArgb(255, 128, 64);
-
-        private static Color Menu(App app)
-        {
-            return app.Ui(() => app.Form.再接続RToolStripMenuItem1.BackColor);
-        }
-
         [Fact]
         public void ReadingsFromTheThermometerAreShownAndLogged()
         {
@@ -22,18 +15,18 @@ namespace Quick.Tests
                 Assert.Equal("37.0", app.Ui(() => app.Form.comboBox_shikii.Text));
                 Assert.True(app.Ui(() => app.Form.効果音の出力ToolStripMenuItem.Checked));
 
-                App.Eventually(() => Menu(app) == Color.SkyBlue, "connected");
+                App.Eventually(() => app.Reconnect == Color.SkyBlue, "connected");
                 App.Eventually(() => app.Grid().Length == 2, "two rows");
                 string[][] rows = app.Grid();
                 Assert.Equal(new[] { "1", "", "36.7", "" }, new[] { rows[0][0], rows[0][1], rows[0][2], rows[0][4] });
                 Assert.Equal(new[] { "2", "37.8", "発熱:37.0℃以上 " }, new[] { rows[1][0], rows[1][2], rows[1][4] });
-                Assert.Equal(Orange, app.Ui(() => app.Form.dataGridView1.Rows[1].DefaultCellStyle.BackColor));
+                Assert.Equal(App.Orange, app.Ui(() => app.Form.dataGridView1.Rows[1].DefaultCellStyle.BackColor));
                 Assert.Equal("37.8 ℃", app.Ui(() => app.Form.label_keisoku.Text));
                 Assert.Equal("2件", app.Ui(() => app.Form.label_kensuu.Text));
                 // Set; which date it shows is the import test's (Saisiyu's DoEvents can log a
                 // reading that comes in at once inside the one before, leaving that one's date).
                 Assert.Contains(app.Ui(() => app.Form.label_saisiyu.Text), new[] { "最終更新日時: " + rows[0][3], "最終更新日時: " + rows[1][3] });
-                App.Eventually(() => Menu(app) == Color.LightPink, "disconnected after the last reading");
+                App.Eventually(() => app.Reconnect == Color.LightPink, "disconnected after the last reading");
                 app.Close();
             }
         }
@@ -43,10 +36,10 @@ namespace Quick.Tests
         {
             using (var app = new App("00 6F 01 00 FF\n00 7A 01 00 FF\n"))
             {
-                App.Eventually(() => app.Grid().Length == 2 && Menu(app) == Color.LightPink, "first readings, then disconnected");
+                App.Eventually(() => app.Grid().Length == 2 && app.Reconnect == Color.LightPink, "first readings, then disconnected");
                 app.Menu("再接続(B)");
-                App.Eventually(() => Menu(app) == Color.SkyBlue, "connected again");
-                App.Eventually(() => app.Grid().Length == 4 && Menu(app) == Color.LightPink, "readings again");
+                App.Eventually(() => app.Reconnect == Color.SkyBlue, "connected again");
+                App.Eventually(() => app.Grid().Length == 4 && app.Reconnect == Color.LightPink, "readings again");
                 Assert.Equal(new[] { "1", "2", "3", "4" }, app.Grid().Select(r => r[0]));
                 Assert.Equal(new[] { "36.7", "37.8", "36.7", "37.8" }, app.Grid().Select(r => r[2]));
                 app.Close();
@@ -61,7 +54,7 @@ namespace Quick.Tests
                 App.Eventually(() => app.Field<object>("HealthThermometerService") != null, "device seen and refused");
                 Assert.True(app.Menu("再接続(B)").WaitOne(5000));
                 System.Threading.Thread.Sleep(1000);
-                Assert.Equal(Color.LightPink, Menu(app));
+                Assert.Equal(Color.LightPink, app.Reconnect);
                 Assert.Empty(app.Grid());
                 Assert.Null(app.Field<object>("sPlayer"));
             }
@@ -73,7 +66,7 @@ namespace Quick.Tests
             using (var app = new App())
             {
                 Assert.True(app.Menu("再接続(B)").WaitOne(5000));
-                Assert.Equal(Color.LightPink, Menu(app));
+                Assert.Equal(Color.LightPink, app.Reconnect);
                 Assert.Null(app.Field<object>("HealthThermometerService"));
             }
         }
