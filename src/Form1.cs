@@ -1372,7 +1372,9 @@ namespace Quick
 
             // The positions below are in hundredths of an inch, 0.72 points each. Mono's libgdiplus
             // places text on a printer page in points whatever the PageUnit, so both use points.
+            // Each page of a job may get the same Graphics, so the scale starts afresh on every page.
             e.Graphics.PageUnit = GraphicsUnit.Point;
+            e.Graphics.ResetTransform();
             e.Graphics.ScaleTransform(0.72f, 0.72f);
 
             //件数

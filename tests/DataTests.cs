@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -224,13 +225,16 @@ namespace Quick.Tests
                     Assert.Equal(pages, text.Split('\f').Count(p => p.Contains("印刷日時:")));
                     Assert.Contains(" " + rows + " ", text);
                     Assert.Contains(rows + "件", text);
+                    var footers = Regex.Matches(PdfText(pdf, "-bbox"), @"yMin=""([\d.]+)""[^>]*>印刷日時").Cast<Match>().Select(m => m.Groups[1].Value);
+                    Assert.Equal(pages, footers.Count());
+                    Assert.Single(footers.Distinct());
                 }
             }
         }
 
-        private static string PdfText(string pdf)
+        private static string PdfText(string pdf, string options = "-layout")
         {
-            var process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" -") { RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false });
+            var process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", options + " \"" + pdf + "\" -") { RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false });
             string text = process.StandardOutput.ReadToEnd();
             process.WaitForExit();
             return text;
