@@ -52,9 +52,9 @@ namespace Quick.Tests
                 app.Ui(() => Form1.iDataNo = 3);
                 app.Button("全消去(D)");
                 Assert.Equal("全消去して よろしいですか？", app.Answer("確認", "Yes"));
-                App.Eventually(() => app.Grid().Length == 0, "grid emptied");
+                App.Eventually(() => app.Ui(() => app.Form.label_kensuu.Text + app.Form.label_saisiyu.Text) == "", "labels emptied after the grid and the table");
+                Assert.Empty(app.Grid());
                 Assert.Equal(0, SavedRows());
-                Assert.Equal("", app.Ui(() => app.Form.label_kensuu.Text + app.Form.label_saisiyu.Text));
                 App.Eventually(() => app.Grid().Length == 1, "a reading");
                 Assert.Equal("1", app.Grid()[0][0]);
             }
