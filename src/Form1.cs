@@ -1395,9 +1395,9 @@ namespace Quick
                 e.Graphics.DrawString("備考", new Font("MS Pゴシック", 8), Brushes.Blue, 537, 35);
 
                 // The loop runs once per grid row, but the row drawn is chosen by iLine, which
-                // carries over between pages. iLine only advances on rows that have a date. The
-                // trailing new-row entry has none, so on the last page iLine stops there and the
-                // remaining passes draw nothing.
+                // carries over between pages. Rows without a date are passed over undrawn, as the
+                // save and the export leave them out. iLine stops at the trailing new-row entry,
+                // so on the last page the remaining passes draw nothing.
                 foreach (DataGridViewRow r in this.dataGridView1.Rows)
                 {
                     if (dataGridView1.Rows[iLine].Cells[3].Value != null)
@@ -1434,6 +1434,10 @@ namespace Quick
                         }
                         iLine = iLine + 1;
                         k = k + 1;
+                    }
+                    else if (iLine < dataGridView1.Rows.Count - 1)
+                    {
+                        iLine = iLine + 1;
                     }
                     Application.DoEvents();
 

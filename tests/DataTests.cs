@@ -205,10 +205,15 @@ namespace Quick.Tests
             string pdfs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
             using (var app = new App())
             {
-                foreach (int rows in new[] { 30, 31 })
+                // The last case has a row with only a name typed in, which has no date.
+                foreach (int rows in new[] { 30, 31, 3 })
                 {
                     app.Ui(() => app.Form.dataGridView1.Rows.Clear());
                     app.Rows(Enumerable.Range(1, rows).Select(i => new object[] { i, "山田", "36.5", "2026/12/01 09:" + i.ToString("00") + ":00", "" }).ToArray());
+                    if (rows == 3)
+                    {
+                        app.Ui(() => app.Form.dataGridView1.Rows.Insert(1, null, "田中"));
+                    }
                     string[] before = Directory.Exists(pdfs) ? Directory.GetFiles(pdfs) : new string[0];
                     app.Menu("印刷(P)");
                     Form dialog = app.Dialog("Print");
@@ -224,7 +229,8 @@ namespace Quick.Tests
                     }
                     Assert.Equal(pages, text.Split('\f').Count(p => p.Contains("印刷日時:")));
                     Assert.Contains(" " + rows + " ", text);
-                    Assert.Contains(rows + "件", text);
+                    Assert.Contains((rows == 3 ? 4 : rows) + "件", text);
+                    Assert.DoesNotContain("田中", text);
                     var footers = Regex.Matches(PdfText(pdf, "-bbox"), @"yMin=""([\d.]+)""[^>]*>印刷日時").Cast<Match>().Select(m => m.Groups[1].Value);
                     Assert.Equal(pages, footers.Count());
                     Assert.Single(footers.Distinct());
