@@ -678,16 +678,18 @@ namespace Quick
             // again.
             button2.Enabled = false;
 
-            D_Del();
-
-            iDataNo = 1;
-            label_kensuu.Text = "";
-            label_saisiyu.Text = "";
+            // Answering No keeps the numbering and the labels as well as the rows.
+            if (D_Del() == DialogResult.Yes)
+            {
+                iDataNo = 1;
+                label_kensuu.Text = "";
+                label_saisiyu.Text = "";
+            }
 
             button2.Enabled = true;
             Application.DoEvents();
         }
-        private void D_Del()
+        private DialogResult D_Del()
         {
             //全消去
             DialogResult dlgRst = MessageBox.Show("全消去して よろしいですか？",
@@ -711,7 +713,7 @@ namespace Quick
                     SQL1.Close();
                 }
             }
-
+            return dlgRst;
         }
 
         /// <summary>

@@ -137,9 +137,9 @@ namespace Quick.Tests
         /// <summary>
         /// Clicks a button of Form1 by its text.
         /// </summary>
-        public void Button(string text)
+        public WaitHandle Button(string text)
         {
-            Post(() => Controls(Form).OfType<Button>().First(b => b.Text.Replace("&", "") == text).PerformClick());
+            return Post(() => Controls(Form).OfType<Button>().First(b => b.Text.Replace("&", "") == text).PerformClick());
         }
 
         /// <summary>

@@ -50,6 +50,13 @@ namespace Quick.Tests
             {
                 app.Rows(Row1, Row2);
                 app.Ui(() => Form1.iDataNo = 3);
+                WaitHandle clicked = app.Button("全消去(D)");
+                app.Answer("確認", "No");
+                Assert.True(clicked.WaitOne(5000));
+                Assert.Equal(2, app.Grid().Length);
+                Assert.Equal("2件", app.Ui(() => app.Form.label_kensuu.Text));
+                Assert.Equal(3, Form1.iDataNo);
+
                 app.Button("全消去(D)");
                 Assert.Equal("全消去して よろしいですか？", app.Answer("確認", "Yes"));
                 App.Eventually(() => app.Ui(() => app.Form.label_kensuu.Text + app.Form.label_saisiyu.Text) == "", "labels emptied after the grid and the table");
