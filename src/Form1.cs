@@ -1143,7 +1143,8 @@ namespace Quick
                             // The next number comes from the first field of the last line, plus 1
                             // after the loop. For example, a file ending in "12,..." makes the
                             // next reading 13. A non-numeric first field throws into the catch
-                            // below, with earlier lines already added to the grid.
+                            // below, with earlier lines already added to the grid; the next number
+                            // then follows the last one read.
                             iDataNo = int.Parse(SS[0]);
                         }
                         sr.Close();
@@ -1154,6 +1155,7 @@ namespace Quick
                     }
                     catch
                     {
+                        iDataNo = iDataNo + 1;
                         if (sr != null)
                         {
                             sr.Dispose();
