@@ -214,6 +214,8 @@ namespace Quick
         public void Form1_Activated(object sender, EventArgs e)
         {
             //氏名リスト
+            // The chosen name is chosen again below while the list still holds it.
+            string strShimei = Convert.ToString(comboBox_shimei.SelectedItem);
             comboBox_shimei.Items.Clear();
             comboBox_shimei.Items.Add("");
 
@@ -256,7 +258,7 @@ namespace Quick
             }
 
             comboBox_shimei.DropDownStyle = ComboBoxStyle.DropDownList;
-            comboBox_shimei.SelectedIndex = -1;
+            comboBox_shimei.SelectedIndex = strShimei == "" ? -1 : comboBox_shimei.Items.IndexOf(strShimei);
         }
 
         /// <summary>
