@@ -55,7 +55,12 @@ namespace Quick
             {
                 blRunning = false;
 
-                thread.Join();
+                // The worker may be waiting in Invoke for this UI thread, so its messages are
+                // handled until it ends.
+                while (!thread.Join(10))
+                {
+                    Application.DoEvents();
+                }
                 thread.Abort();
                 thread = null;
             }
@@ -68,11 +73,12 @@ namespace Quick
             // A second Start while a worker exists is ignored.
             if (thread == null)
             {
-                thread = new Thread(new ThreadStart(async () =>
+                // Each setup is waited for on this thread, so Stop's Join lasts until the loop ends.
+                thread = new Thread(new ThreadStart(() =>
                     {
                         try
                         {
-                            iRet = await MainThreadAsync();
+                            iRet = MainThreadAsync().Result;
 
                             // Result 0 leaves this loop idling until Stop clears the flag; -1 ends
                             // it; 1 disposes and repeats the whole setup.
@@ -91,7 +97,7 @@ namespace Quick
                                 {
                                     Main_Dispose();
 
-                                    iRet = await MainThreadAsync();
+                                    iRet = MainThreadAsync().Result;
                                     continue;
                                 }
                             }
