@@ -236,7 +236,7 @@ namespace Quick.Tests
                     }
                     Assert.Equal(pages, text.Split('\f').Count(p => p.Contains("印刷日時:")));
                     Assert.Contains(" " + rows + " ", text);
-                    Assert.Contains((rows == 3 ? 4 : rows) + "件", text);
+                    Assert.Contains(app.Grid().Length + "件", text);
                     Assert.DoesNotContain("田中", text);
                     var footers = Regex.Matches(PdfText(pdf, "-bbox"), @"yMin=""([\d.]+)""[^>]*>印刷日時").Cast<Match>().Select(m => m.Groups[1].Value);
                     Assert.Equal(pages, footers.Count());
