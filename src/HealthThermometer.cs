@@ -318,8 +318,6 @@ namespace Quick
                 byte[] bytes = new byte[eventArgs.CharacteristicValue.Length];
                 DataReader.FromBuffer(eventArgs.CharacteristicValue).ReadBytes(bytes);
 
-                string tmp = BitConverter.ToString(bytes);
-
                 if (eventArgs.CharacteristicValue.Length < 4)
                 {
                     Thread thread3 = new Thread(() =>
@@ -340,7 +338,6 @@ namespace Quick
                 // The first byte is skipped and the following bytes are converted as an IEEE 11073
                 // 32-bit float.
                 float temperature = Common.ConvertToFloat(bytes.Skip(1).Take(4).ToArray(), Common.ConvType.IEEE_11073_32bit_float);
-                strTemperature = Convert.ToString(temperature);
 
                 // One decimal place, e.g. 36.74 becomes "36.7".
                 strTemperature = temperature.ToString("F1");
