@@ -128,7 +128,7 @@ namespace Quick
             {
                 // Only a device advertising exactly this name is accepted; a null or other device
                 // turns the reconnect menu pink and ends the worker.
-                if (DeviceInfoSave == null || DeviceInfoSave.Name != "HD30B")
+                if (DeviceInfoSave == null || DeviceInfoSave.Name != Form1.DEVICE_NAME)
                 {
                     try
                     {
