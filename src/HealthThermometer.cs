@@ -132,7 +132,7 @@ namespace Quick
                 {
                     try
                     {
-                        _fm1.Invoke(new SetDispDelegate(Job_Disp_KnonNG));
+                        _fm1.Invoke(new SetDispDelegate(Job_Disp_ConnectNG));
                     }
                     catch
                     {
@@ -200,7 +200,7 @@ namespace Quick
                                 gattCharacteristic.ValueChanged += characteristicChanged_Temperature_Measurement;
                                 try
                                 {
-                                    _fm1.Invoke(new SetDispDelegate(Job_Disp_KnonOK));
+                                    _fm1.Invoke(new SetDispDelegate(Job_Disp_ConnectOK));
                                 }
                                 catch
                                 {
@@ -211,7 +211,7 @@ namespace Quick
                             {
                                 try
                                 {
-                                    _fm1.Invoke(new SetDispDelegate(Job_Disp_KnonNG));
+                                    _fm1.Invoke(new SetDispDelegate(Job_Disp_ConnectNG));
                                 }
                                 catch
                                 {
@@ -239,7 +239,7 @@ namespace Quick
                     {
                         try
                         {
-                            _fm1.Invoke(new SetDispDelegate(Job_Disp_KnonNG));
+                            _fm1.Invoke(new SetDispDelegate(Job_Disp_ConnectNG));
                         }
                         catch
                         {
@@ -262,7 +262,7 @@ namespace Quick
                 {
                     try
                     {
-                        _fm1.Invoke(new SetDispDelegate(Job_Disp_KnonNG));
+                        _fm1.Invoke(new SetDispDelegate(Job_Disp_ConnectNG));
                     }
                     catch
                     {
@@ -379,7 +379,7 @@ namespace Quick
             {
                 try
                 {
-                    _fm1.Invoke(new SetDispDelegate(Job_Disp_KnonOK));
+                    _fm1.Invoke(new SetDispDelegate(Job_Disp_ConnectOK));
                 }
                 catch
                 {
@@ -389,7 +389,7 @@ namespace Quick
             {
                 try
                 {
-                    _fm1.Invoke(new SetDispDelegate(Job_Disp_KnonNG));
+                    _fm1.Invoke(new SetDispDelegate(Job_Disp_ConnectNG));
                 }
                 catch
                 {
@@ -483,7 +483,7 @@ namespace Quick
         /// <summary>
         /// Sky blue marks a connected or subscribed device.
         /// </summary>
-        private void Job_Disp_KnonOK()
+        private void Job_Disp_ConnectOK()
         {
             _fm1.再接続RToolStripMenuItem1.BackColor = Color.SkyBlue;
         }
@@ -491,7 +491,7 @@ namespace Quick
         /// <summary>
         /// Pink marks a rejected device, denied access or a disconnection.
         /// </summary>
-        private void Job_Disp_KnonNG()
+        private void Job_Disp_ConnectNG()
         {
             _fm1.再接続RToolStripMenuItem1.BackColor = Color.LightPink;
         }
