@@ -1334,28 +1334,28 @@ namespace Quick
         private string Saisiyu()
         {
             string s = "";
-            List<string> sayuu = new List<string>();
+            List<string> dates = new List<string>();
             foreach (DataGridViewRow r in this.dataGridView1.Rows)
             {
                 // Only rows with a date count, so the new-row entry is left out.
                 if (dataGridView1.Rows[r.Index].Cells[3].Value != null)
                 {
-                    sayuu.Add(Convert.ToString(dataGridView1.Rows[r.Index].Cells[3].Value));
+                    dates.Add(Convert.ToString(dataGridView1.Rows[r.Index].Cells[3].Value));
                 }
                 Application.DoEvents();
             }
             // Dates are compared as text, then reversed so the newest is first. This holds only
             // while the stored date strings sort in time order, such as zero-padded year-first
             // text. With no dated rows the label is left empty.
-            sayuu.Sort();
-            sayuu.Reverse();
-            if (sayuu.Count == 0)
+            dates.Sort();
+            dates.Reverse();
+            if (dates.Count == 0)
             {
                 s = "";
             }
             else
             {
-                s = "最終更新日時: " + sayuu[0];
+                s = "最終更新日時: " + dates[0];
             }
             return s;
         }
