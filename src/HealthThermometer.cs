@@ -122,8 +122,6 @@ namespace Quick
         /// </summary>
         private async Task<int> MainThreadAsync()
         {
-            int iRet = -1;
-
             try
             {
                 // Only a device advertising exactly this name is accepted; a null or other device
@@ -147,7 +145,7 @@ namespace Quick
                     // recolor the menu.
                     dev.ConnectionStatusChanged += ConnectionStatusChangedHandler;
                 }
-                catch(Exception aa)
+                catch(Exception)
                 {
                     return -1;
                 }
@@ -156,7 +154,7 @@ namespace Quick
                 {
                     service = await dev.GetGattServicesForUuidAsync(Common.CreateFullUUID(SERVICE_UUID));
                 }
-                catch (Exception aa)
+                catch (Exception)
                 {
                     return -1;
                 }
@@ -283,7 +281,7 @@ namespace Quick
 
                 return 0;
             }
-            catch(Exception aa)
+            catch(Exception)
             {
                 return -1;
             }
