@@ -155,9 +155,9 @@ namespace Quick.Tests
         {
             using (var app = new App())
             {
-                string good = app.WriteFile("good.csv", "");
+                string good = Path.Combine(app.DataHome, "good.csv");
                 File.WriteAllText(good, "7,鈴木,36.5,2026/12/02 10:00:00,\r\n8,高橋,38.1,2026/12/01 08:00:00,発熱:37.0℃以上 ", ShiftJis);
-                string bad = app.WriteFile("bad.csv", "");
+                string bad = Path.Combine(app.DataHome, "bad.csv");
                 File.WriteAllText(bad, "1,鈴木,36.5,2026/12/02 10:00:00,\n2,高橋,38.1,2026/12/01 08:00:00", ShiftJis);
                 app.Rows(Row1);
 
